@@ -80,9 +80,8 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		if (temp < unlockedLevels) {
 			PlayerPrefs.Save() ;
 			loading.SetActive(true) ;
-			// Loads by the saved unlock count, not by the tapped index: with 3 unlocked the scene
-			// is 5 whatever unlocked picture was tapped; scenes for levels start at build index 3.
-			Application.LoadLevel(PlayerPrefs.GetInt("levels") + 2); 
+			// Loads the tapped level; scenes for levels start at build index 3.
+			Application.LoadLevel(temp + 3); 
 		} else {
 			levelLockedDialogue.SetActive(true) ;
 			IsShowLevelLockDialogue=true;

@@ -97,7 +97,7 @@ public class MainMenuButtonScript : MonoBehaviour {
             // Creates the "Admob" object that the pause menu later looks up by name.
             GameObject admob = new GameObject("Admob");
             admob.AddComponent("AdmobInterstitial"); 
-            ads = false;
+            ads = true;
         }
 
 		// Restores normal time in case a level was left while paused.

@@ -16,6 +16,11 @@ public class Timer : MonoBehaviour {
 	private double paused_seconds = -1; // the accumulated seconds of the timer during pause 
 	GameObject TimeForDisplay;
 	TextMesh TM;
+	void Start ()
+	{
+		TimeForDisplay = gameObject;
+		TM = TimeForDisplay.GetComponent<TextMesh>();
+	}
 	public void reset()
 	{
 		isStarted = false;

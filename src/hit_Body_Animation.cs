@@ -14,6 +14,7 @@ public class hit_Body_Animation : AS_BulletHiter
 		gameObject.animation.Play("Die_knocked_backward");
 		animation.wrapMode = WrapMode.Once;
 		AddAudio( hit.point );
+		GamePlayScript.dieEnemy++;
 		base.OnHit( hit,bullet );
 		Debug.Log("<color=blue>point checker </color>");
 		Debug.Log("hit name is = "+ hit);
