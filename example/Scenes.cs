@@ -17,7 +17,7 @@ public static class Scenes {
 		Player.AddScene("levelSelection", LevelPicker);
 		for (int index = 2; index <= 17; index++) {
 			int level = index == 2 ? 1 : index - 2;
-			Player.AddScene("level" + level, () => Level(level));
+			Player.AddScene(index == 2 ? "firstLevel" : "level" + level, () => Level(level));
 		}
 	}
 
