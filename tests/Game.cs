@@ -8,7 +8,7 @@ using UnityEngine;
 
 /// <summary>
 /// The tests' one wiring helper: a fresh game (an empty world, the scripts' statics as at launch,
-/// the example's scenes in the build, the output captured), and the user's taps by name.
+/// the output captured), the example's scenes, and the user's taps by name.
 /// </summary>
 static class Game {
 	static StringWriter output;
@@ -23,7 +23,6 @@ static class Game {
 		foreach (var (field, value) in launch) {
 			field.SetValue(null, value);
 		}
-		Scenes.Add();
 		output = new StringWriter();
 		Console.SetOut(output);
 	}
@@ -37,6 +36,7 @@ static class Game {
 
 	public static void Open (int index) {
 		Fresh();
+		Scenes.Add();
 		Load(index);
 	}
 

@@ -7,6 +7,7 @@ public class MenuTests {
 	[Fact]
 	public void M1_OpenAppliesSavedSettingsShowsBestAndKeepsOneAdmob () {
 		Game.Fresh();
+		Scenes.Add();
 		PlayerPrefs.SetInt("sound", 1);
 		PlayerPrefs.SetInt("music", 1);
 		PlayerPrefs.SetInt("highScore", 340);
@@ -147,6 +148,7 @@ public class MenuTests {
 	[Fact]
 	public void U2_PlayMoreRateShare () {
 		Game.Fresh();
+		Scenes.Add();
 		main menu = UiMenu();
 		menu.More();
 		menu.Rate();
