@@ -101,7 +101,7 @@ namespace UnityEngine {
 			if (levelToLoad is int level) {
 				levelToLoad = null;
 				foreach (GameObject go in objects.ToList()) {
-					if (!go.kept) {
+					if (!Kept(go)) {
 						Remove(go);
 					}
 				}
@@ -138,6 +138,8 @@ namespace UnityEngine {
 		static List<MonoBehaviour> Behaviours() {
 			return objects.ToList().Where(o => o.activeInHierarchy).SelectMany(o => o.components.ToList()).OfType<MonoBehaviour>().ToList();
 		}
+
+		static bool Kept(GameObject go) { return go.kept || (go.transform.parent != null && Kept(go.transform.parent.gameObject)); }
 
 		static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.gameObject.activeInHierarchy; }
 
