@@ -122,11 +122,16 @@ namespace UnityEngine {
 
 		// The mouse over the object's screen point: one frame going down, one going up.
 		public static void Tap(GameObject target) {
+			Down(target);
+			Input.up = true;
+			Frame(step);
+		}
+
+		// The first half of a tap: one frame with the button going down over the object.
+		internal static void Down(GameObject target) {
 			Vector3 point = target.transform.position - Camera.main.transform.position;
 			Input.mousePosition = new Vector3(point.x, point.y, 0);
 			Input.down = true;
-			Frame(step);
-			Input.up = true;
 			Frame(step);
 		}
 

@@ -55,11 +55,7 @@ static class Game {
 	public static int Objects (string name) { return Player.Objects.Count(o => o.name == name); }
 
 	// A frame with the button going down over the object, and not up.
-	public static void Down (string name) {
-		Input.mousePosition = Find(name).transform.position;
-		Input.down = true;
-		Player.Frame(Player.step);
-	}
+	public static void Down (string name) { Player.Down(Find(name)); }
 
 	public static GameObject Make (string name, float x = 0, float y = 0, float z = 0) {
 		GameObject go = new GameObject(name);
