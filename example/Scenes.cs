@@ -96,6 +96,10 @@ public static class Scenes {
 		bulletHit.button_level = Button("button_level", -100, -200, bulletHit.initLevel, bulletHit.dia_missionComplete);
 		bulletHit.button_rest = Button("button_rest", 0, -200, bulletHit.initRes, bulletHit.dia_missionComplete);
 		bulletHit.button_main = Button("button_main", 100, -200, bulletHit.initMain, bulletHit.dia_missionComplete);
+		// The scripts switch these buttons on as they open their dialog.
+		foreach (GameObject button in new[] { buttons.button_res, buttons.button_rest, buttons.button_main, health.button_rest, health.button_main, bulletHit.button_level, bulletHit.button_rest, bulletHit.button_main }) {
+			button.SetActive(false);
+		}
 
 		health.Cam = bulletHit.Cam = camera;
 		health.health = Picture("health", -200, 250);

@@ -112,8 +112,8 @@ public class BulletHit : MonoBehaviour {
 			
 		case LevelSelect.Level1:
 			// While the target is met, this queues a new 3-second Invoke on every frame until the
-			// completion method runs. The continueLevel guard inside that method turns the extra
-			// calls into no-ops.
+			// completion method runs. The continueLevel guard inside that method, which no button
+			// sets back, turns the extra calls into no-ops.
 			if (score >= 85 && continueLevel) {
 				// Ammo is set to 2 on every frame while the target is met, not only once.
 				Gun.ammoNumber = 2;
@@ -245,7 +245,6 @@ public class BulletHit : MonoBehaviour {
 					
 					button_level.GetComponent<SpriteRenderer>().sprite = initLevel;
 					GamePlayButtons.dialogShow = true;
-					continueLevel = true;
 					// The completion methods for levels 10 to 15 set timeScale to 0. It must be
 					// back at 1 before loading, or the next scene starts frozen.
 					Time.timeScale = 1;
@@ -270,8 +269,6 @@ public class BulletHit : MonoBehaviour {
 					button_rest.GetComponent<SpriteRenderer>().sprite = initRes;
 					Time.timeScale = 1;
 
-					continueLevel = true;
-
 					GamePlayScript.dieEnemy = 0;
 					GamePlayButtons.dialogShow = true;
 					Application.LoadLevel(Application.loadedLevel);
@@ -282,8 +279,6 @@ public class BulletHit : MonoBehaviour {
 					// ChangeLevels.
 					button_main.GetComponent<SpriteRenderer>().sprite = initMain;
 					Time.timeScale = 1;
-					
-					continueLevel = true;
 					
 					GamePlayButtons.dialogShow = true;
 					GamePlayScript.dieEnemy = 0;
@@ -792,6 +787,7 @@ public class BulletHit : MonoBehaviour {
 			
 			GetComponent<FPSInputController>().enabled = false;
 			
+			PlayerPrefs.SetInt("levels", 11);
 			
 			// Reset all the variables.
 			finishPoint = false;

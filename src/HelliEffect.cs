@@ -33,9 +33,9 @@ public class HelliEffect : MonoBehaviour {
                 {
                     Debug.Log("Transform is here");
                 }
-                else
+                else if (c is MonoBehaviour)
                 {
-                    var mb = c.GetComponent<MonoBehaviour>();
+                    var mb = (MonoBehaviour)c;
                     mb.enabled = false;
                     Debug.Log(mb.GetComponent<MonoBehaviour>().name);
                 }

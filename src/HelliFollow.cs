@@ -39,6 +39,7 @@ public class HelliFollow : MonoBehaviour {
     void OnCollisionEnter(Collision col) {
 
         if (!colCheck) {
+            colCheck = true;
             // Player input is enabled only here, once the helicopter has landed.
             target.gameObject.GetComponent<FPSInputController>().enabled = true;
             fadeOutMusicCheck = true;

@@ -69,9 +69,11 @@ public class MainMenuButtonScript : MonoBehaviour {
 			if(PlayerPrefs.GetInt ("sound") == 0){
 				AudioListener.pause = false ;
 				soundButton.GetComponent<SpriteRenderer>().sprite = sound1 ;
+				sound = true ;
 			}else {
 				AudioListener.pause = true ;
 				soundButton.GetComponent<SpriteRenderer>().sprite  = sound2 ;
+				sound = false ;
 			}
 
 
@@ -79,9 +81,11 @@ public class MainMenuButtonScript : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("music") == 0) {
 				musicButton.GetComponent<SpriteRenderer>().sprite = music1 ;
 				maincamera.audio.volume = 1.0f ;
+				music = true ;
 			} else {
 				musicButton.GetComponent<SpriteRenderer>().sprite = music2 ;
 				maincamera.audio.volume = 0.0f ;
+				music = false ;
 			}
 		}
 
@@ -193,6 +197,7 @@ public class MainMenuButtonScript : MonoBehaviour {
 					shareButton.SetActive(false);
 					rateButton.SetActive(false);
 					helpButton.SetActive(false);
+					settingButton.SetActive(false);
 					musicButton.SetActive(false);
 					soundButton.SetActive(false);
 					myBest.SetActive(false);
@@ -223,6 +228,7 @@ public class MainMenuButtonScript : MonoBehaviour {
 					shareButton.SetActive(true);
 					rateButton.SetActive(true);
 					helpButton.SetActive(true);
+					settingButton.SetActive(true);
 					musicButton.SetActive(true);
 					soundButton.SetActive(true);
 					myBest.SetActive(true);

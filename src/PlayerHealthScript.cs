@@ -3,8 +3,8 @@ using Heyzap;
 
 public class PlayerHealthScript : MonoBehaviour {
 	/// <summary>
-	/// Hits left before failing. It is static, so it survives Application.LoadLevel and must be set
-	/// back to 10 by hand.
+	/// Hits left before failing. It is static, so it survives Application.LoadLevel; Start sets it
+	/// back to 10 on each level.
 	/// </summary>
 	public static int i = 10;
 	/// <summary>
@@ -41,6 +41,7 @@ public class PlayerHealthScript : MonoBehaviour {
 		Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID",HeyzapAds.FLAG_NO_OPTIONS);
 		isGamecomplete = false;
 		isGameOver = false;
+		i = 10;
 	}
 	
 	// Update is called once per frame

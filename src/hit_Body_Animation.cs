@@ -3,6 +3,8 @@ using UnityEngine;
 public class hit_Body_Animation : AS_BulletHiter
 {
 	int bulet;
+	// Set at the first hit, so each enemy counts as one kill.
+	bool dead;
 
 	public override void OnHit( RaycastHit hit,AS_Bullet bullet )
 	{
@@ -14,7 +16,11 @@ public class hit_Body_Animation : AS_BulletHiter
 		gameObject.animation.Play("Die_knocked_backward");
 		animation.wrapMode = WrapMode.Once;
 		AddAudio( hit.point );
-		GamePlayScript.dieEnemy++;
+		if(!dead)
+		{
+			dead = true;
+			GamePlayScript.dieEnemy++;
+		}
 		base.OnHit( hit,bullet );
 		Debug.Log("<color=blue>point checker </color>");
 		Debug.Log("hit name is = "+ hit);

@@ -120,10 +120,15 @@ namespace UnityEngine {
 			}
 		}
 
-		// The mouse over the object's screen point: one frame going down, one going up.
+		// The mouse over the object's screen point: one frame going down, one going up, which
+		// sends the release messages to the object under the pointer.
 		public static void Tap(GameObject target) {
 			Down(target);
 			Input.up = true;
+			if (Camera.main && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit hit)) {
+				Send(hit.collider.gameObject, "OnMouseUp");
+				Send(hit.collider.gameObject, "OnMouseUpAsButton");
+			}
 			Frame(step);
 		}
 

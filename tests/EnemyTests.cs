@@ -143,7 +143,7 @@ public class EnemyTests {
 	}
 
 	[Fact]
-	public void E8_HitStopsEnemyPlaysSlowDeathAndSoundAndCountsKill () {
+	public void E8_HitStopsEnemyPlaysSlowDeathAndSoundAndCountsKillOnce () {
 		Game.Level(3);
 		GameObject enemy = Game.Find("enemy1");
 		enemy.GetComponent<hit_Body_Animation>().OnHit(default, null);
@@ -151,7 +151,8 @@ public class EnemyTests {
 		Assert.Equal("Die_knocked_backward", enemy.animation.lastPlayed);
 		Assert.Equal(0.35f, enemy.animation["Die_knocked_backward"].speed);
 		Assert.Equal(WrapMode.Once, enemy.animation.wrapMode);
-		Assert.Contains("Hit sound at", Game.Log);
+		enemy.GetComponent<hit_Body_Animation>().OnHit(default, null);
+		Assert.Equal(2, Game.Count("Hit sound at"));
 		Assert.Equal(1, GamePlayScript.dieEnemy);
 	}
 
@@ -159,6 +160,7 @@ public class EnemyTests {
 	[Fact]
 	public void E9_DinoHitPlaysDeathAndEndsHealth () {
 		Game.Level(4);
+		Player.Frame(Player.step);
 		GameObject dino = Enemy("dino", 40);
 		dino.AddComponent<dinoDie>().OnHit(default, null);
 		Assert.Equal("Death", dino.animation.lastPlayed);

@@ -41,14 +41,17 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void P2_PauseRestartClearsKillsAndMainMenuLoadsSceneZero () {
+	public void P2_PauseRestartClearsKillsFillsHealthAndMainMenuLoadsSceneZero () {
 		Game.Level(3);
 		GamePlayScript.dieEnemy = 1;
+		PlayerHealthScript.i = 0;
 		Game.Tap("pauseButton");
 		Game.Tap("button_rest");
 		Assert.Equal(0, GamePlayScript.dieEnemy);
 		Assert.Equal(2, Game.Count("Loaded scene 3"));
 		Game.Tap("button_next");
+		Player.Frame(Player.step);
+		Assert.Equal(10, PlayerHealthScript.i);
 		Game.Tap("pauseButton");
 		Game.Tap("button_main");
 		Assert.Equal(0, Application.loadedLevel);
@@ -71,6 +74,7 @@ public class LevelTests {
 	[Fact]
 	public void P3_HitAfterTheTenthFailsTheLevel () {
 		Game.Level(3);
+		Player.Frame(Player.step);
 		for (int hit = 0; hit < 10; hit++) {
 			Health.HealthReduce();
 		}
@@ -97,6 +101,7 @@ public class LevelTests {
 	[Fact]
 	public void P3_SceneFourFailsAtZeroHealth () {
 		Game.Level(4);
+		Player.Frame(Player.step);
 		PlayerHealthScript.i = 0;
 		Player.Frame(Player.step);
 		Assert.NotNull(Game.Find("dia_missionFailed"));
@@ -142,6 +147,7 @@ public class LevelTests {
 		Assert.Equal(1, Game.Count("AdMob: interstitial shown"));
 		Assert.False(Game.Script<FPSInputController>().enabled);
 		Game.Tap("button_level");
+		Assert.Equal(1, Game.Count("AdMob: interstitial shown"));
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.Equal(0, GamePlayScript.dieEnemy);
 	}
@@ -168,6 +174,19 @@ public class LevelTests {
 		Player.Wait(3.2f);
 		Game.Tap("button_main");
 		Assert.Equal(0, Application.loadedLevel);
+	}
+
+	// Level 10 unlocks level 11 and offers no next level.
+	[Fact]
+	public void P5_TenthLevelUnlocksEleventhWithoutNextButton () {
+		Game.Level(12);
+		for (int enemy = 1; enemy <= 6; enemy++) {
+			Kill("enemy" + enemy);
+		}
+		Player.Wait(3.2f);
+		Assert.NotNull(Game.Find("dia_missionComplete"));
+		Assert.Null(Game.Find("button_level"));
+		Assert.Equal(11, PlayerPrefs.GetInt("levels"));
 	}
 
 	[Fact]

@@ -17,6 +17,10 @@ public class MenuTests {
 		Assert.Equal("music2", Game.Shows("musicButton"));
 		Assert.Equal(0, Game.Find("mainCamera").audio.volume);
 		Assert.Equal("340", Game.Find("score").GetComponent<TextMesh>().text);
+		Game.Tap("soundButton");
+		Game.Tap("musicButton");
+		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("music"));
 		Game.Load(1);
 		Game.Load(0);
 		Assert.Equal(1, Game.Objects("Admob"));
@@ -80,9 +84,11 @@ public class MenuTests {
 		Game.Tap("helpButton");
 		Assert.NotNull(Game.Find("dia_Help"));
 		Assert.Null(Game.Find("playButton"));
+		Assert.Null(Game.Find("settingButton"));
 		Game.Tap("doneButton");
 		Assert.Null(Game.Find("dia_Help"));
 		Assert.NotNull(Game.Find("playButton"));
+		Assert.NotNull(Game.Find("settingButton"));
 	}
 
 	[Fact]

@@ -26,7 +26,7 @@ public class OtherTests {
 	}
 
 	[Fact]
-	public void H2_HelliFollowLandingGivesControlFreezesBodyAndStopsRotorLater () {
+	public void H2_HelliFollowLandingOnceGivesControlFreezesBodyAndStopsRotorLater () {
 		Game.Fresh();
 		HelliFollow follow = Game.Make("body").AddComponent<HelliFollow>();
 		Rigidbody body = follow.gameObject.AddComponent<Rigidbody>();
@@ -43,6 +43,9 @@ public class OtherTests {
 		Assert.True(rotor.enabled);
 		Player.Wait(0.2f);
 		Assert.False(rotor.enabled);
+		input.enabled = false;
+		follow.SendMessage("OnCollisionEnter", new Collision(null));
+		Assert.False(input.enabled);
 	}
 
 	[Fact]
@@ -60,10 +63,12 @@ public class OtherTests {
 	public void H4_ReturnDisablesTheObjectsScripts () {
 		Game.Fresh();
 		GameObject helli = Game.Make("helli");
-		HelliRotor rotor = helli.AddComponent<HelliRotor>();
 		HelliEffect effect = helli.AddComponent<HelliEffect>();
+		HelliFollow follow = helli.AddComponent<HelliFollow>();
+		HelliRotor rotor = helli.AddComponent<HelliRotor>();
 		Player.Frame(Player.step);
 		Player.Press(KeyCode.Return);
+		Assert.False(follow.enabled);
 		Assert.False(rotor.enabled);
 		Assert.True(effect.enabled);
 		Assert.Contains("Transform is here", Game.Log);
@@ -106,13 +111,15 @@ public class OtherTests {
 		foreach (GameObject soldier in army.army) {
 			soldier.AddComponent<Animation>();
 		}
-		hoverButton hover = Game.Make("hover").AddComponent<hoverButton>();
+		Game.Make("camera").AddComponent<Camera>().tag = "MainCamera";
+		hoverButton hover = Game.Make("hover", 0, 0, 10).AddComponent<hoverButton>();
 		hover.unPressed = new Sprite("unPressed");
+		hover.gameObject.AddComponent<BoxCollider>();
 		SpriteRenderer sprite = hover.gameObject.AddComponent<SpriteRenderer>();
 		Player.Frame(Player.step);
 		Assert.NotNull(Game.Find("truck"));
 		Assert.All(army.army, soldier => Assert.True(soldier.animation.isPlaying));
-		hover.SendMessage("OnMouseUp");
+		Player.Tap(hover.gameObject);
 		Assert.Equal("unPressed", sprite.sprite.name);
 		sprite.sprite = null;
 		hover.SendMessage("OnMouseExit");
