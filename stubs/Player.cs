@@ -125,7 +125,8 @@ namespace UnityEngine {
 		public static void Tap(GameObject target) {
 			Down(target);
 			Input.up = true;
-			if (Camera.main && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit hit)) {
+			Camera camera = Camera.main;
+			if (camera && Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out RaycastHit hit)) {
 				Send(hit.collider.gameObject, "OnMouseUp");
 				Send(hit.collider.gameObject, "OnMouseUpAsButton");
 			}
