@@ -151,6 +151,7 @@ public class PlayerHealthScript : MonoBehaviour {
 				GameObject test = new GameObject("Admob");
 				test.AddComponent("AdmobInterstitial");
 				GamePlayButtons.ads = false;
+				isad = false;
 				
 			}
 			else
