@@ -236,10 +236,10 @@ public class BulletHit : MonoBehaviour {
 		
 		// Buttons work in two steps: mouse-down swaps in the pressed sprite, and mouse-up restores
 		// the normal sprite and runs the action.
-		Ray As = Cam.ScreenPointToRay(Input.mousePosition);
+		Ray ray = Cam.ScreenPointToRay(Input.mousePosition);
 		
 		if(Input.GetMouseButtonUp(0)){
-			if(Physics.Raycast(As,out hit)){
+			if(Physics.Raycast(ray,out hit)){
 				
 				if(hit.collider.gameObject == button_level){
 					
@@ -291,7 +291,7 @@ public class BulletHit : MonoBehaviour {
 		
 		
 		if(Input.GetMouseButtonDown(0)){
-			if(Physics.Raycast(As,out hit)){
+			if(Physics.Raycast(ray,out hit)){
 				
 				if(hit.collider.gameObject == button_level){
 					button_level.GetComponent<SpriteRenderer>().sprite = pressLevel;
@@ -319,8 +319,6 @@ public class BulletHit : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		string temp = scoreUp.ToString();
-		
 	}
 	
 	// For Enemy Bullets.
