@@ -96,10 +96,9 @@ public class StillEnemy : MonoBehaviour {
 		
 	}
 	
-	public float CalculateDistance(Vector3 Zombies, Vector3 target)
+	public float CalculateDistance(Vector3 position, Vector3 target)
 	{
-		float distance = Vector3.Distance(Zombies,target);
-		return distance;
+		return Vector3.Distance(position, target);
 	}
 	IEnumerator Decrease () 
 	{

@@ -47,9 +47,8 @@ public class dontShoot : MonoBehaviour {
 	void OnCollisionEnter(Collision col){
 		Debug.Log ("Dont Shoot "+ col.collider.name);
 			}
-	public float CalculateDistance(Vector3 Zombies, Vector3 target)
+	public float CalculateDistance(Vector3 position, Vector3 target)
 	{		
-		var Dist = Vector3.Distance(Zombies, target);		
-		return Dist;
+		return Vector3.Distance(position, target);
 	}
 }
