@@ -6,7 +6,7 @@ public class PlayerHealthScript : MonoBehaviour {
 	/// Hits left before failing. It is static, so it survives Application.LoadLevel; Start sets it
 	/// back to 10 on each level.
 	/// </summary>
-	public static int i = 10;
+	public static int hitsLeft = 10;
 	/// <summary>
 	/// Switches each time an ad is shown, so the failure ads alternate between the two providers.
 	/// </summary>
@@ -41,7 +41,7 @@ public class PlayerHealthScript : MonoBehaviour {
 		Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID",HeyzapAds.FLAG_NO_OPTIONS);
 		isGamecomplete = false;
 		isGameOver = false;
-		i = 10;
+		hitsLeft = 10;
 	}
 	
 	// Update is called once per frame
@@ -52,9 +52,9 @@ public class PlayerHealthScript : MonoBehaviour {
 		{
 			TaskFail();
 		}
-		// Scene 4 also fails in Update once i reaches 0, so it ends after ten hits, not on an
+		// Scene 4 also fails in Update once hitsLeft reaches 0, so it ends after ten hits, not on an
 		// eleventh.
-		if(Application.loadedLevel == 4 && i == 0)
+		if(Application.loadedLevel == 4 && hitsLeft == 0)
 		{
 			HealthReduce();
 			health.SetActive(false);
@@ -76,7 +76,7 @@ public class PlayerHealthScript : MonoBehaviour {
 						// load, so they are restored first.
 						Time.timeScale = 1;
 						AudioListener.volume = 1;
-						i = 10;
+						hitsLeft = 10;
 						GamePlayScript.dieEnemy = 0;
 						Gun.ammoNumber = 0;
 						Application.LoadLevel(Application.loadedLevel);
@@ -88,7 +88,7 @@ public class PlayerHealthScript : MonoBehaviour {
 						button_main.GetComponent<SpriteRenderer>().sprite = initMain;
 						Time.timeScale = 1;
 						AudioListener.volume = 1;
-						i = 10;
+						hitsLeft = 10;
 						GamePlayScript.dieEnemy = 0;
 						Gun.ammoNumber = 0;
 						Application.LoadLevel(0);
@@ -137,19 +137,19 @@ public class PlayerHealthScript : MonoBehaviour {
 		Time.timeScale = 0;
 	}
 	/// <summary>
-	/// One hit from an enemy. Ten hits take i from 10 to 0; the eleventh shows the failed dialog.
+	/// One hit from an enemy. Ten hits take hitsLeft from 10 to 0; the eleventh shows the failed dialog.
 	/// </summary>
 	public void HealthReduce()
 	{
 
-		if(i == 0)
+		if(hitsLeft == 0)
 		{
 			GamePlayButtons.dialogShow = false;
 			AudioListener.volume = 0;
 			if(isad == true)
 			{
-				GameObject test = new GameObject("Admob");
-				test.AddComponent("AdmobInterstitial");
+				GameObject admob = new GameObject("Admob");
+				admob.AddComponent("AdmobInterstitial");
 				GamePlayButtons.ads = false;
 				isad = false;
 				
@@ -174,9 +174,9 @@ public class PlayerHealthScript : MonoBehaviour {
 			}
 			isFailedGame = true;
 			Time.timeScale = 0;
-			// With isFailedGame set, the decrement below is skipped, so i stays at -1 and this
+			// With isFailedGame set, the decrement below is skipped, so hitsLeft stays at -1 and this
 			// branch cannot run twice.
-			i = -1;
+			hitsLeft = -1;
 		}
 		// Picks index 0 to 2 only, but clearBlood also clears index 3, so blood needs at least
 		// four entries.
@@ -200,7 +200,7 @@ public class PlayerHealthScript : MonoBehaviour {
 			health.transform.localScale = new Vector3(health.transform.localScale.x - 0.09f,health.transform.localScale.y ,health.transform.localScale.z);
 		}
 		if(!isFailedGame)
-			i--;
+			hitsLeft--;
 	}
 	void clearBlood()
 	{

@@ -14,14 +14,14 @@ public class dinoDie : AS_BulletHiter {
 	
 	}
 	/// <summary>
-	/// Any hit plays Death and sets the shared PlayerHealthScript.i to zero, which is logged as
+	/// Any hit plays Death and sets the shared PlayerHealthScript.hitsLeft to zero, which is logged as
 	/// game over.
 	/// </summary>
 	public override void OnHit( RaycastHit hit,AS_Bullet bullet )
 	{	
 		gameObject.animation.Play("Death");
 		Debug.Log ("Game Over");
-		PlayerHealthScript.i = 0;
+		PlayerHealthScript.hitsLeft = 0;
 	}
 	// Update is called once per frame
 	void Update () {

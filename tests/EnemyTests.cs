@@ -24,7 +24,7 @@ public class EnemyTests {
 		ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
 		GameObject enemy = Game.Find("enemy1");
 		Player.Wait(3.1f);
-		Assert.Equal(9, PlayerHealthScript.i);
+		Assert.Equal(9, PlayerHealthScript.hitsLeft);
 		Assert.Equal(-4.5f, enemy.transform.position.y, 2);
 		Assert.Equal(-1, enemy.transform.forward.z, 3);
 		Assert.Equal("Fire_standing", enemy.animation.lastPlayed);
@@ -45,7 +45,7 @@ public class EnemyTests {
 		Player.Wait(3.1f);
 		Game.Find("enemy1").SendMessage("OnTriggerEnter", empty);
 		Player.Wait(3.1f);
-		Assert.Equal(9, PlayerHealthScript.i);
+		Assert.Equal(9, PlayerHealthScript.hitsLeft);
 	}
 
 	[Fact]
@@ -64,7 +64,7 @@ public class EnemyTests {
 		Player.Wait(3.1f);
 		Assert.Equal("Fire_standing", enemy.animation.lastPlayed);
 		Assert.True(enemy.audio.isPlaying);
-		Assert.Equal(9, PlayerHealthScript.i);
+		Assert.Equal(9, PlayerHealthScript.hitsLeft);
 	}
 
 	[Fact]
@@ -164,7 +164,7 @@ public class EnemyTests {
 		GameObject dino = Enemy("dino", 40);
 		dino.AddComponent<dinoDie>().OnHit(default, null);
 		Assert.Equal("Death", dino.animation.lastPlayed);
-		Assert.Equal(0, PlayerHealthScript.i);
+		Assert.Equal(0, PlayerHealthScript.hitsLeft);
 		Player.Frame(Player.step);
 		Assert.NotNull(Game.Find("dia_missionFailed"));
 	}

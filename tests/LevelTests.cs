@@ -44,14 +44,14 @@ public class LevelTests {
 	public void P2_PauseRestartClearsKillsFillsHealthAndMainMenuLoadsSceneZero () {
 		Game.Level(3);
 		GamePlayScript.dieEnemy = 1;
-		PlayerHealthScript.i = 0;
+		PlayerHealthScript.hitsLeft = 0;
 		Game.Tap("pauseButton");
 		Game.Tap("button_rest");
 		Assert.Equal(0, GamePlayScript.dieEnemy);
 		Assert.Equal(2, Game.Count("Loaded scene 3"));
 		Game.Tap("button_next");
 		Player.Frame(Player.step);
-		Assert.Equal(10, PlayerHealthScript.i);
+		Assert.Equal(10, PlayerHealthScript.hitsLeft);
 		Game.Tap("pauseButton");
 		Game.Tap("button_main");
 		Assert.Equal(0, Application.loadedLevel);
@@ -63,7 +63,7 @@ public class LevelTests {
 		Game.Level(3);
 		Health.HealthReduce();
 		Assert.Equal(0.91f, Game.Find("health").transform.localScale.x, 4);
-		Assert.Equal(9, PlayerHealthScript.i);
+		Assert.Equal(9, PlayerHealthScript.hitsLeft);
 		Assert.Contains("Vibrate", Game.Log);
 		Assert.NotNull(Game.Find("blood0") ?? Game.Find("blood1") ?? Game.Find("blood2"));
 		Player.Wait(0.25f);
@@ -93,7 +93,7 @@ public class LevelTests {
 	public void P3_E1_SceneTwoShrinksLessAndEnemiesHitTwice () {
 		Game.Level(2);
 		Player.Wait(3.1f);
-		Assert.Equal(8, PlayerHealthScript.i);
+		Assert.Equal(8, PlayerHealthScript.hitsLeft);
 		Assert.Equal(1 - 2 * 0.083f, Game.Find("health").transform.localScale.x, 4);
 	}
 
@@ -102,7 +102,7 @@ public class LevelTests {
 	public void P3_SceneFourFailsAtZeroHealth () {
 		Game.Level(4);
 		Player.Frame(Player.step);
-		PlayerHealthScript.i = 0;
+		PlayerHealthScript.hitsLeft = 0;
 		Player.Frame(Player.step);
 		Assert.NotNull(Game.Find("dia_missionFailed"));
 	}
@@ -117,10 +117,10 @@ public class LevelTests {
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0, Gun.ammoNumber);
 		Assert.Equal(1, Game.Count("Heyzap: interstitial shown"));
-		PlayerHealthScript.i = 3;
+		PlayerHealthScript.hitsLeft = 3;
 		GamePlayScript.dieEnemy = 2;
 		Game.Tap("button_rest");
-		Assert.Equal(10, PlayerHealthScript.i);
+		Assert.Equal(10, PlayerHealthScript.hitsLeft);
 		Assert.Equal(0, GamePlayScript.dieEnemy);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(2, Game.Count("Loaded scene 3"));
