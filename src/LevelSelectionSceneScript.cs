@@ -74,14 +74,14 @@ public class LevelSelectionSceneScript : MonoBehaviour {
         audio.PlayOneShot(sound_touch);
     }
     //it sends to the appropiate scene according to the choosen level
-	public void  CheckLevelLocked(int temp){
+	public void  CheckLevelLocked(int level){
         audio.PlayOneShot(sound_touch);
-		// Index i is zero-based, so with 3 unlocked levels indices 0 to 2 can be played.
-		if (temp < unlockedLevels) {
+		// level is zero-based, so with 3 unlocked levels indices 0 to 2 can be played.
+		if (level < unlockedLevels) {
 			PlayerPrefs.Save() ;
 			loading.SetActive(true) ;
 			// Loads the tapped level; scenes for levels start at build index 3.
-			Application.LoadLevel(temp + 3); 
+			Application.LoadLevel(level + 3); 
 		} else {
 			levelLockedDialogue.SetActive(true) ;
 			IsShowLevelLockDialogue=true;
@@ -89,9 +89,9 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 		}
 	}
 	//displays the locked levels with locks and unlocked levels with nice images
-	public void LevelLockDisplay(int temp){
-		// Locks from index temp upward; with 3 unlocked, locks 3 to the end are shown.
-		for (int i = temp ; i < Locks.Length; i ++) {
+	public void LevelLockDisplay(int unlocked){
+		// Locks from index unlocked upward; with 3 unlocked, locks 3 to the end are shown.
+		for (int i = unlocked ; i < Locks.Length; i ++) {
 			
 			Locks[i].gameObject.SetActive(true) ;
 			

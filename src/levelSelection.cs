@@ -77,11 +77,11 @@ public class levelSelection : MonoBehaviour
 		Application.LoadLevel("level10");
 	}
 		/// <summary>
-		/// Shows the first temp levels and hides their locks. temp must not exceed Level.Length or
+		/// Shows the first unlocked levels and hides their locks. unlocked must not exceed Level.Length or
 		/// Locks.Length.
 		/// </summary>
-		public void UnlockLevel(int temp){
-		for (int i = 0; i < temp; i++) {
+		public void UnlockLevel(int unlocked){
+		for (int i = 0; i < unlocked; i++) {
 				Level [i].SetActive (true);
 				Locks [i].SetActive (false);
 		}
