@@ -29,8 +29,8 @@ public class levelSelection : MonoBehaviour
 		}
 		// Values of 11 or more are pulled back to 10, so UnlockLevel never reads past ten Level
 		// and Locks entries.
-		if (PlayerPrefs.GetInt ("levels") >= 11) {
-			PlayerPrefs.SetInt ("levels", 10);
+		if (PlayerPrefs.GetInt ("levels") > totalLevels) {
+			PlayerPrefs.SetInt ("levels", totalLevels);
 		}		
 		unlockedLevels = PlayerPrefs.GetInt ("levels");
 		UnlockLevel (unlockedLevels);
